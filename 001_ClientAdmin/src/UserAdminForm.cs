@@ -31,7 +31,8 @@ namespace ClientAdmin
 
         private void UserAdminForm_Load(object sender, EventArgs e)
         {
-            string cnnStr = "server=sql.example; database=users_db; uid=admin_user; pwd=DB_PASSWORD_PLACEHOLDER";
+            ConnectionStringSettings usersDb = ConfigurationManager.ConnectionStrings["users_db"];
+            string cnnStr = usersDb != null ? usersDb.ConnectionString : "server=sql.example; database=users_db; uid=admin_user; pwd=DB_PASSWORD_PLACEHOLDER";
             try
             {
                 MySqlConnection cnn = new MySqlConnection(cnnStr);

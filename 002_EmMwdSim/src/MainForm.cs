@@ -1686,7 +1686,7 @@ namespace EmMwdSim
 		private string getDataFilePath()
 		{
 			string personaldir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-			string datadir = personaldir + "\\" + "EmMwdSim";
+			string datadir = Path.Combine(personaldir, "EmMwdSim");
 			if (!Directory.Exists(datadir))
 				Directory.CreateDirectory(datadir);
 			return datadir;
@@ -1696,7 +1696,7 @@ namespace EmMwdSim
         private string getDataFilePath(string filename)
 		{
 			string datadir = getDataFilePath();
-			string fullpath = datadir + "\\" + filename;
+			string fullpath = Path.Combine(datadir, filename ?? "");
 			return fullpath;
 		}
 
@@ -1704,7 +1704,7 @@ namespace EmMwdSim
 		private string getOutputFilePath(string filename)
 		{
 			string datadir = getDataFilePath();
-			string outpath = datadir + "\\" + filename.Replace(".dat",".out");
+			string outpath = Path.Combine(datadir, filename.Replace(".dat",".out"));
 			return outpath;
 		}
 
@@ -1719,8 +1719,7 @@ namespace EmMwdSim
             {
                 foreach (string f in files)
                 {
-                    string[] parts = f.Split('\\');
-                    string modelname = parts[parts.Length - 1];
+                    string modelname = Path.GetFileName(f);
                     this.listBoxModels.Items.Add(modelname);
                 }
                 listBoxModels.SelectedIndex = 0;

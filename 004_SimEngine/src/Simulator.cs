@@ -767,7 +767,7 @@ namespace SimEngine
         private void writeSignalChartFile()
         {
 
-            SimUtil.Charting.ChartFile cf1 = new SimUtil.Charting.ChartFile(ChartFileName.FromDataFileName(this.p.filename, ChartFileName.ChartType.chartTypeSignal));
+            SimUtil.Charting.ChartFile cf1 = new SimUtil.Charting.ChartFile(ChartFileName.FromDataFileName(this.p.filename, ChartFileName.ChartType.SIGNAL_CHART));
             cf1.NumCharts = 4; // We need to write 4 things, source and 3 signal channels
             cf1.Title = "Signal Measured On the Receiver";
 
@@ -809,7 +809,7 @@ namespace SimEngine
         private void writeCurrentDistributionFile(int kn)
         {
             SimUtil.Charting.ChartFile cf = new SimUtil.Charting.ChartFile(
-                ChartFileName.FromDataFileName(p.filename, ChartFileName.ChartType.chartTypeCurrentDistrib));
+                ChartFileName.FromDataFileName(p.filename, ChartFileName.ChartType.CURRENT_DISTRIBUTION_CHART));
 
             cf.NumCharts = 1;
             cf.Title = "Current Distribution";

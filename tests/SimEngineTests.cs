@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using SimEngine;
+using SimUtil.Charting;
+using Xunit;
+
+namespace Tests
+{
+    public class SimEngineTests
+    {
+        private static string newDataFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, "model.dat");
+        }
+
+        [Fact]
+        public void NewProjectRunsToResults()
+        {
+            string dat = newDataFile();
+            new SimulatorParam(null).Save(dat);
+            SimulatorParam p = SimulatorParam.Load(dat);
+            new Simulator(p, (pct, state) => { }).Calculate();
+
+            string output = File.ReadAllText(dat.Replace(".dat", ".out"));
+            Assert.Contains("=== Input parameters:", output);
+            string results = output.Substring(output.IndexOf("=== Results"));
+            foreach (Match m in Regex.Matches(results, @"\s(\S+) (microVolt|Sec|Volt|Ohm|Amp|Rad|DB) $", RegexOptions.Multiline))
+                { double v = double.Parse(m.Groups[1].Value); Assert.False(double.IsNaN(v) || double.IsInfinity(v), m.Value); }
+            Assert.Contains("Current on the source:      1.000 Amp", results);
+
+            ChartFile signal = ChartFile.Read(ChartFileName.FromDataFileName(dat, ChartFileName.ChartType.SIGNAL_CHART));
+            Assert.Equal(4, signal.NumCharts);
+            Assert.NotEmpty(signal.X);
+            ChartFile current = ChartFile.Read(ChartFileName.FromDataFileName(dat, ChartFileName.ChartType.CURRENT_DISTRIBUTION_CHART));
+            Assert.Equal(1, current.NumCharts);
+            Assert.NotEmpty(current.X);
+
+            Assert.Contains("Electric Field t=", File.ReadAllText(dat.Replace(".dat", ".fld")));
+        }
+    }
+}
