@@ -156,7 +156,17 @@ namespace Tests
             Ui.WaitFor(() => Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel").Text.StartsWith("Working... Pass"));
             Ui.Modal(() => Ui.Click(form, "toolStripButtonCancel_Click"), d => DialogResult.Yes);
             Ui.WaitFor(() => runButton.Enabled);
-            Assert.DoesNotContain("=== Results", File.ReadAllText(Path.Combine(dataDir, name.Replace(".dat", ".out"))));
+            string output = Path.Combine(dataDir, name.Replace(".dat", ".out"));
+            Assert.DoesNotContain("=== Results", File.ReadAllText(output));
+
+            textBox("tbSigFreq").Text = "10";
+            Form error = Ui.Modal(() =>
+            {
+                Ui.Click(form, "toolStripButtonRun_Click");
+                Ui.WaitFor(() => runButton.Enabled);
+            }, d => DialogResult.OK);
+            Assert.Null(error);
+            Assert.Contains("=== Results", File.ReadAllText(output));
         }
 
         [Fact]

@@ -20,7 +20,6 @@ namespace SimEngine
         public PointF[] currentDistribution;
 
         private string animFileName;
-        private StreamWriter anim;
         private int[] ri, zi;   // grid nodes written to the animation file
 
         public SimulatorOutput(SimulatorParam p)
@@ -39,10 +38,7 @@ namespace SimEngine
         {
             ri = sample(r, 2, r.Length - 2);
             zi = sample(z, 1, z.Length - 3);
-            anim = new StreamWriter(animFileName);
-            anim.WriteLine("{0} {1}", ri.Length, zi.Length);
-            anim.WriteLine(join(ri.Select(i => r[i])));
-            anim.WriteLine(join(zi.Select(j => z[j])));
+            File.WriteAllLines(animFileName, new[] { ri.Length + " " + zi.Length, join(ri.Select(i => r[i])), join(zi.Select(j => z[j])) });
         }
 
         /// <summary>
@@ -50,15 +46,16 @@ namespace SimEngine
         /// </summary>
         public void writeAnimFile(string title, double[,] er, double[,] ez)
         {
-            anim.WriteLine(title);
-            foreach (double[,] e in new[] { er, ez })
-                foreach (int i in ri)
-                    anim.WriteLine(join(zi.Select(j => e[i, j])));
+            File.AppendAllLines(animFileName, new[] { title }
+                .Concat(new[] { er, ez }.SelectMany(e => ri.Select(i => join(zi.Select(j => e[i, j]))))));
         }
 
+        /// <summary>
+        /// Nothing is left open: each frame is appended as it is written, so a run that is
+        /// stopped keeps the frames it wrote
+        /// </summary>
         public void closeAnimFile()
         {
-            anim.Close();
         }
 
         // Node indices from first to last nearest to evenly spaced positions
