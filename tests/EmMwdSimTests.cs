@@ -92,6 +92,7 @@ namespace Tests
         public void EditedModelKeepsItsValuesThroughSaveAndReload()
         {
             string name = newProject("edit");
+            textBox("tbModelDesc").Text = "Test well" + Environment.NewLine + "second line";
             textBox("tbWellDepth").Text = "1500";
             textBox("tbSigFreq").Text = "5";
             Ui.Get<SineFormControl>(form, "sineFormControl1").Value = 0.5;
@@ -106,6 +107,7 @@ namespace Tests
             {
                 Ui.Call(other, "loadDataFile", name);
                 Ui.Call(other, "populateDataToScreen");
+                Assert.Equal("Test well" + Environment.NewLine + "second line", Ui.Get<TextBox>(other, "tbModelDesc").Text);
                 Assert.Equal("1500", Ui.Get<TextBox>(other, "tbWellDepth").Text);
                 Assert.Equal("5", Ui.Get<TextBox>(other, "tbSigFreq").Text);
                 Assert.Equal(0.5, Ui.Get<SineFormControl>(other, "sineFormControl1").Value);

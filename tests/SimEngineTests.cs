@@ -28,7 +28,9 @@ namespace Tests
             string output = File.ReadAllText(dat.Replace(".dat", ".out"));
             Assert.Contains("=== Input parameters:", output);
             string results = output.Substring(output.IndexOf("=== Results"));
-            foreach (Match m in Regex.Matches(results, @"\s(\S+) (microVolt|Sec|Volt|Ohm|Amp|Rad|DB) $", RegexOptions.Multiline))
+            MatchCollection values = Regex.Matches(results, @"\s(\S+) (microVolt|Sec|Volt|Ohm|Amp|Rad|DB) $", RegexOptions.Multiline);
+            Assert.Equal(10, values.Count);
+            foreach (Match m in values)
                 { double v = double.Parse(m.Groups[1].Value); Assert.False(double.IsNaN(v) || double.IsInfinity(v), m.Value); }
             Assert.Contains("Current on the source:      1.000 Amp", results);
 

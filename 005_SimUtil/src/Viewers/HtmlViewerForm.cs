@@ -10,25 +10,17 @@ namespace SimUtil.Viewers
     /// <summary>
     /// Shows an HTML page as plain text (WebBrowser draws nothing under Mono)
     /// </summary>
-    public class HtmlViewerForm : Form
+    public class HtmlViewerForm : TextViewerForm
     {
         public HtmlViewerForm(string title, string text)
+            : base(title, text)
         {
-            Text = title;
-            Size = new Size(800, 600);
-            TextBox textBox = new TextBox();
-            textBox.Multiline = true;
-            textBox.ReadOnly = true;
-            textBox.BackColor = SystemColors.Window;
+            textBox.WordWrap = true;
             textBox.ScrollBars = ScrollBars.Vertical;
             textBox.Font = new Font(FontFamily.GenericSansSerif, 10);
-            textBox.Dock = DockStyle.Fill;
-            textBox.Text = text;
-            Controls.Add(textBox);
-            Shown += (s, e) => textBox.Select(0, 0);
         }
 
-        public static void ShowFile(string title, string path)
+        public static new void ShowFile(string title, string path)
         {
             string fullPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
             if (!File.Exists(fullPath))

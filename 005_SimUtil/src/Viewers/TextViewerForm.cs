@@ -9,12 +9,13 @@ namespace SimUtil.Viewers
     /// </summary>
     public class TextViewerForm : Form
     {
+        protected TextBox textBox = new TextBox();
+
         public TextViewerForm(string title, string text)
         {
             Text = title;
             Size = new Size(800, 600);
             StartPosition = FormStartPosition.CenterParent;
-            TextBox textBox = new TextBox();
             textBox.Multiline = true;
             textBox.ReadOnly = true;
             textBox.BackColor = SystemColors.Window;
