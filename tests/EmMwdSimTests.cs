@@ -18,14 +18,15 @@ namespace Tests
     /// </summary>
     public class EmMwdSimTests : IDisposable
     {
-        private static readonly string dataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EmMwdSim");
         private readonly string prefix = "test-" + Guid.NewGuid().ToString("N").Substring(0, 8) + "-";
         private readonly MainForm form;
+        private readonly string dataDir;
 
         public EmMwdSimTests()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             form = new MainForm();
+            dataDir = (string)Ui.Call(form, "getDataFilePath");
             Ui.Call(form, "populateDataToScreen");
         }
 
@@ -268,11 +269,12 @@ namespace Tests
             Ui.Modal(() => Ui.Click(form, "toolStripButtonEMField_Click"), d =>
             {
                 Label frame = Ui.Get<Label>(d, "lblFrame");
+                Button[] buttons = frame.Parent.Controls.OfType<Button>().ToArray();
                 frames.Add(frame.Text);
-                d.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Last().PerformClick();
+                buttons[1].PerformClick();
                 frames.Add(frame.Text);
-                d.Controls.OfType<Panel>().Single().Controls.OfType<Button>().First().PerformClick();
-                d.Controls.OfType<Panel>().Single().Controls.OfType<Button>().First().PerformClick();
+                buttons[0].PerformClick();
+                buttons[0].PerformClick();
                 frames.Add(frame.Text);
                 return DialogResult.OK;
             });
