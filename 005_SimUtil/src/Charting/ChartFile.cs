@@ -14,7 +14,6 @@ namespace SimUtil.Charting
     public class ChartFile
     {
         private string fileName;
-        private int numCharts;
         private double x;
         private double[] y;
         private bool pointSet;
@@ -32,10 +31,9 @@ namespace SimUtil.Charting
 
         public int NumCharts
         {
-            get { return numCharts; }
+            get { return YDesc.Length; }
             set
             {
-                numCharts = value;
                 YDesc = new string[value];
                 y = new double[value];
             }
@@ -72,7 +70,7 @@ namespace SimUtil.Charting
             {
                 sw.WriteLine(Title);
                 sw.WriteLine(XDesc);
-                sw.WriteLine(numCharts);
+                sw.WriteLine(NumCharts);
                 foreach (string desc in YDesc) sw.WriteLine(desc);
                 for (int i = 0; i < X.Count; i++)
                     sw.WriteLine(string.Join("\t", new[] { X[i] }.Concat(Y[i])
