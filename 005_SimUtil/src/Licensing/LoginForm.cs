@@ -45,6 +45,20 @@ namespace SimUtil.Licensing
             StartPosition = FormStartPosition.CenterScreen;
             AcceptButton = btnOK;
             CancelButton = btnCancel;
+
+            // A licence already stored for this application fills the user and the boxes
+            string key = "HKEY_CURRENT_USER\\Software\\SOLVOFEN\\" + appName;
+            string personName = (string)Registry.GetValue(key, "PersonName", "");
+            string companyName = (string)Registry.GetValue(key, "CompanyName", "");
+            string licenseKey = (string)Registry.GetValue(key, "LicenseKey", "");
+            DateTime expDate = LicenseKeyUtil.computeExpirationDate(licenseKey, companyName, personName, appName);
+            if (expDate != DateTime.MinValue)
+            {
+                userInfo.PersonName = txtPersonName.Text = personName;
+                userInfo.CompanyName = txtCompanyName.Text = companyName;
+                userInfo.ExpirationDate = expDate;
+                txtLicenseKey.Text = licenseKey;
+            }
         }
 
         private void btnOK_Click(object sender, EventArgs e)
