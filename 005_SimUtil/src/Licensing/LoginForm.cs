@@ -12,6 +12,7 @@ namespace SimUtil.Licensing
     public class LoginForm : Form
     {
         private string appName;
+        private string registryKey;
         private UserInfo userInfo;
         private TextBox txtPersonName = new TextBox();
         private TextBox txtCompanyName = new TextBox();
@@ -47,10 +48,10 @@ namespace SimUtil.Licensing
             CancelButton = btnCancel;
 
             // A licence already stored for this application fills the user and the boxes
-            string key = "HKEY_CURRENT_USER\\Software\\SOLVOFEN\\" + appName;
-            string personName = (string)Registry.GetValue(key, "PersonName", "");
-            string companyName = (string)Registry.GetValue(key, "CompanyName", "");
-            string licenseKey = (string)Registry.GetValue(key, "LicenseKey", "");
+            registryKey = "HKEY_CURRENT_USER\\Software\\SOLVOFEN\\" + appName;
+            string personName = (string)Registry.GetValue(registryKey, "PersonName", "");
+            string companyName = (string)Registry.GetValue(registryKey, "CompanyName", "");
+            string licenseKey = (string)Registry.GetValue(registryKey, "LicenseKey", "");
             DateTime expDate = LicenseKeyUtil.computeExpirationDate(licenseKey, companyName, personName, appName);
             if (expDate != DateTime.MinValue)
             {
@@ -78,11 +79,10 @@ namespace SimUtil.Licensing
                 return;
             }
 
-            string key = "HKEY_CURRENT_USER\\Software\\SOLVOFEN\\" + appName;
-            Registry.SetValue(key, "LicenseKey", licenseKey);
-            Registry.SetValue(key, "CompanyName", companyName);
-            Registry.SetValue(key, "PersonName", personName);
-            Registry.SetValue(key, "AppName", appName);
+            Registry.SetValue(registryKey, "LicenseKey", licenseKey);
+            Registry.SetValue(registryKey, "CompanyName", companyName);
+            Registry.SetValue(registryKey, "PersonName", personName);
+            Registry.SetValue(registryKey, "AppName", appName);
             userInfo.PersonName = personName;
             userInfo.CompanyName = companyName;
             userInfo.ExpirationDate = expDate;
