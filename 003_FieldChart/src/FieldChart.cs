@@ -11,6 +11,11 @@ namespace FieldChart {
 			if( disposing && (components != null) ) {
 				components.Dispose();
 			}
+			if( disposing ) {
+				titleFont.Dispose();
+				foreach( Pen pen in gradient )
+					pen.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 
@@ -55,9 +60,12 @@ namespace FieldChart {
 		}
 
 		public void SetData( List<double[, ]> u, List<double[, ]> v, double[] x, double[] y, List<string> title ) {
-			if( u.Count > 0 && v.Count > 0 && (u.Count != v.Count || x.Length != u[ 0 ].GetLength( 0 ) ||
-				y.Length != u[ 0 ].GetLength( 1 ) || x.Length != v[ 0 ].GetLength( 0 ) || y.Length != v[ 0 ].GetLength( 1 )) )
+			if( u.Count == 0 || u.Count != v.Count || x.Length != u[ 0 ].GetLength( 0 ) ||
+				y.Length != u[ 0 ].GetLength( 1 ) || x.Length != v[ 0 ].GetLength( 0 ) || y.Length != v[ 0 ].GetLength( 1 ) )
 				throw new Exception( "Array dimensions don't match" );
+
+			minX = minY = minLen = double.MaxValue;
+			maxX = maxY = maxLen = double.MinValue;
 
 			for( int i = 0; i < x.Length; i++ ) {
 				minX = Math.Min( minX, x[ i ] );
@@ -92,10 +100,10 @@ namespace FieldChart {
 					}
 
 			for( int i = 0; i < x.Length; i++ )
-				this.x[ i ] = (x[ i ] - minX) / (maxX - minX);
+				this.x[ i ] = maxX > minX ? (x[ i ] - minX) / (maxX - minX) : 0;
 
 			for( int i = 0; i < y.Length; i++ )
-				this.y[ i ] = (y[ i ] - minY) / (maxY - minY);
+				this.y[ i ] = maxY > minY ? (y[ i ] - minY) / (maxY - minY) : 0;
 
 
 			CurrentFrame = 0;
@@ -118,14 +126,14 @@ namespace FieldChart {
 			for( int xi = 0; xi < alfa[ CurrentFrame ].GetLength( 0 ); xi++ )
 				for( int yi = 0; yi < alfa[ CurrentFrame ].GetLength( 1 ); yi++ ) {
 					float x0 = (float)(leftInset + dy + x[ xi ] * (Width - leftInset - rightInset - 2 * dy)),
-						y0 = (float)(topInset + dy + y[ yi ] * (Height - topInset - bottomInset - 2 * dx)),
+						y0 = (float)(topInset + dx + y[ yi ] * (Height - topInset - bottomInset - 2 * dx)),
 						xUp = (float)(dy * Math.Cos( alfa[ CurrentFrame ][ xi, yi ] )),
 						yUp = (float)(dy * Math.Sin( alfa[ CurrentFrame ][ xi, yi ] )),
 						xLeft = (float)(dy / 4 * Math.Cos( alfa[ CurrentFrame ][ xi, yi ] - Math.PI / 6 )),
 						yLeft = (float)(dy / 4 * Math.Sin( alfa[ CurrentFrame ][ xi, yi ] - Math.PI / 6 )),
 						xRight = (float)(dy / 4 * Math.Sin( Math.PI / 3 - alfa[ CurrentFrame ][ xi, yi ] )),
 						yRight = (float)(dy / 4 * Math.Cos( Math.PI / 3 - alfa[ CurrentFrame ][ xi, yi ] ));
-					double len = (lenScaled[ CurrentFrame ][ xi, yi ] - minLen) / (maxLen - minLen);
+					double len = maxLen > minLen ? (lenScaled[ CurrentFrame ][ xi, yi ] - minLen) / (maxLen - minLen) : 0;
 					Pen p = gradient[ (int)(10 * len) ];
 
 					g.DrawLine( p, x0, y0, x0 + xUp, y0 + yUp );
@@ -149,7 +157,7 @@ namespace FieldChart {
 				SizeF titleSize = g.MeasureString( title[ CurrentFrame ], titleFont );
 				PointF textPosition = new PointF( insideRect.Left + (insideRect.Width / 2) - (titleSize.Width / 2),
 					((topInset / 2) - (titleSize.Height / 2)) );
-				g.DrawString( title[ CurrentFrame ], titleFont, new SolidBrush( Color.Black ), textPosition.X,
+				g.DrawString( title[ CurrentFrame ], titleFont, Brushes.Black, textPosition.X,
 					textPosition.Y );
 			}
 
