@@ -43,5 +43,18 @@ namespace Tests
 
             Assert.Contains("Electric Field t=", File.ReadAllText(dat.Replace(".dat", ".fld")));
         }
+
+        [Fact]
+        public void SignalAmplitudesAreMagnitudesWhenTheLargestExcursionIsNegative()
+        {
+            string dat = newDataFile();
+            new SimulatorParam(null) { ki = 0.3, fi = 8 }.Save(dat);
+            new Simulator(SimulatorParam.Load(dat), (pct, state) => { }).Calculate();
+
+            MatchCollection signals = Regex.Matches(File.ReadAllText(dat.Replace(".dat", ".out")), @"Signal on antenna \d \(int\): +(\S+) microVolt");
+            Assert.Equal(3, signals.Count);
+            foreach (Match m in signals)
+                Assert.True(double.Parse(m.Groups[1].Value) > 0, m.Value);
+        }
     }
 }

@@ -1704,7 +1704,7 @@ namespace EmMwdSim
 		private string getOutputFilePath(string filename)
 		{
 			string datadir = getDataFilePath();
-			string outpath = Path.Combine(datadir, filename.Replace(".dat",".out"));
+			string outpath = Path.Combine(datadir, Path.ChangeExtension(filename, ".out"));
 			return outpath;
 		}
 
@@ -2134,7 +2134,7 @@ namespace EmMwdSim
 
 		private void toolStripButtonEMField_Click(object sender, EventArgs e)
 		{
-			EMFieldForm form = new EMFieldForm(getDataFilePath(filename).Replace(".dat",".fld"));
+			EMFieldForm form = new EMFieldForm(Path.ChangeExtension(getDataFilePath(filename), ".fld"));
 			form.ShowDialog();
 		}
 

@@ -556,9 +556,9 @@ namespace SimEngine
                         outp.signal[3, j / 10] += ddu3 * amp[i] * Math.Sin(2.0 * Math.PI * i * p.fi * j * p.t - phs[i]);
                     }
                 }
-                if (Math.Abs(outp.signal[1, j / 10]) > ddum1) ddum1 = outp.signal[1, j / 10];
-                if (Math.Abs(outp.signal[2, j / 10]) > ddum2) ddum2 = outp.signal[2, j / 10];
-                if (Math.Abs(outp.signal[3, j / 10]) > ddum3) ddum3 = outp.signal[3, j / 10];
+                if (Math.Abs(outp.signal[1, j / 10]) > ddum1) ddum1 = Math.Abs(outp.signal[1, j / 10]);
+                if (Math.Abs(outp.signal[2, j / 10]) > ddum2) ddum2 = Math.Abs(outp.signal[2, j / 10]);
+                if (Math.Abs(outp.signal[3, j / 10]) > ddum3) ddum3 = Math.Abs(outp.signal[3, j / 10]);
             }
             ddu1 = ddum1;
             ddu2 = ddum2;

@@ -24,8 +24,8 @@ namespace SimEngine
 
         public SimulatorOutput(SimulatorParam p)
         {
-            FileName = p.filename.Replace(".dat", ".out");
-            animFileName = p.filename.Replace(".dat", ".fld");
+            FileName = Path.ChangeExtension(p.filename, ".out");
+            animFileName = Path.ChangeExtension(p.filename, ".fld");
         }
 
         public string FileName { get; private set; }
