@@ -242,6 +242,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AProjectThatFailsToLoadIsNotOverwrittenByTheNextSave()
+        {
+            ListBox list = Ui.Get<ListBox>(form, "listBoxModels");
+            string good = newProject("good");
+            string broken = prefix + "broken.dat";
+            File.WriteAllText(Path.Combine(dataDir, broken), "hw = abc\n");
+            list.Items.Add(broken);
+
+            Form error = Ui.Modal(() => list.SelectedItem = broken, d => DialogResult.OK);
+            Assert.Contains("Problem loading data file '" + broken + "'", Ui.MessageText(error));
+            list.SelectedItem = good;
+            Assert.Equal("hw = abc\n", File.ReadAllText(Path.Combine(dataDir, broken)));
+        }
+
+        [Fact]
         public void RunShowsOutputChartsAndField()
         {
             string name = newProject("run");

@@ -1169,7 +1169,10 @@ namespace EmMwdSim
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
             if (!e.Cancel && sim != null && backgroundWorker1.IsBusy)
+			{
 				backgroundWorker1.CancelAsync();
+				sim.Kill();
+			}
 			saveDataFile();
 		}
 
@@ -1216,8 +1219,7 @@ namespace EmMwdSim
 			try
 			{
 				if (filename == null) throw new Exception("Please first select a project and then click Run");
-				populateScreenToData();
-				if (validateData())
+				if (populateScreenToData() && validateData())
 				{
 					saveDataFile();
 					toolStripButtonRun.Enabled = false;
@@ -1343,6 +1345,7 @@ namespace EmMwdSim
                 // Load new file
                 loadDataFile((string)listBoxModels.SelectedItem);
                 populateDataToScreen();
+                updateUnitsOnLabels();
             }
         }
 
@@ -1731,8 +1734,8 @@ namespace EmMwdSim
         {
             try
             {
-                this.filename = filename;
                 p = SimulatorParam.Load(getDataFilePath(filename));
+                this.filename = filename;
             }
             catch (Exception e)
             {
@@ -1866,7 +1869,7 @@ namespace EmMwdSim
             dgvDrillstrings.Rows.Add(hstr.ToString("0.#"), innerDia.ToString("0.###"), outerDia.ToString("0.###"));
         }
 
-		private void populateScreenToData()
+		private bool populateScreenToData()
 		{
 			try
 			{
@@ -1957,10 +1960,12 @@ namespace EmMwdSim
 					catch (Exception ) {}
 				}
 				p.hw1 = p.hstr - Units.Convert(Double.Parse(tbBotElectrodeLen.Text), FT_TO_M, Settings.Default.UseEnglishUnits);
+				return true;
 			}
 			catch (Exception e)
 			{
 				MessageBox.Show(e.Message, "Error");
+				return false;
 			}
 		}
 
@@ -2134,6 +2139,11 @@ namespace EmMwdSim
 
 		private void toolStripButtonEMField_Click(object sender, EventArgs e)
 		{
+			if (filename == null)
+			{
+				MessageBox.Show("Please select a data file first", "Chart Error");
+				return;
+			}
 			EMFieldForm form = new EMFieldForm(Path.ChangeExtension(getDataFilePath(filename), ".fld"));
 			form.ShowDialog();
 		}
