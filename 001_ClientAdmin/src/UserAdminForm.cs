@@ -33,9 +33,10 @@ namespace ClientAdmin
         {
             ConnectionStringSettings usersDb = ConfigurationManager.ConnectionStrings["users_db"];
             string cnnStr = usersDb != null ? usersDb.ConnectionString : "server=sql.example; database=users_db; uid=admin_user; pwd=DB_PASSWORD_PLACEHOLDER";
+            MySqlConnection cnn = null;
             try
             {
-                MySqlConnection cnn = new MySqlConnection(cnnStr);
+                cnn = new MySqlConnection(cnnStr);
                 cnn.Open();
 
                 MySqlDataAdapter adapter = new MySqlDataAdapter();
@@ -58,6 +59,10 @@ namespace ClientAdmin
             {
 
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (cnn != null) cnn.Dispose();
             }
         }
 
