@@ -1699,7 +1699,7 @@ namespace EmMwdSim
         private string getDataFilePath(string filename)
 		{
 			string datadir = getDataFilePath();
-			string fullpath = Path.Combine(datadir, filename ?? "");
+			string fullpath = Path.Combine(datadir, filename);
 			return fullpath;
 		}
 
