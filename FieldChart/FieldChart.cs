@@ -120,19 +120,19 @@ namespace FieldChart {
 			Rectangle insideRect = new Rectangle( leftInset, topInset, Width - leftInset - rightInset, Height - topInset - bottomInset );
 			drawAxis( g, insideRect );
 
-			double dy = (Width / (double)alfa[ CurrentFrame ].GetLength( 0 )) * 4,
-				dx = (Height / (double)alfa[ CurrentFrame ].GetLength( 1 )) * 4;
+			double dx = (Width / (double)alfa[ CurrentFrame ].GetLength( 0 )) * 4,
+				dy = (Height / (double)alfa[ CurrentFrame ].GetLength( 1 )) * 4;
 
 			for( int xi = 0; xi < alfa[ CurrentFrame ].GetLength( 0 ); xi++ )
 				for( int yi = 0; yi < alfa[ CurrentFrame ].GetLength( 1 ); yi++ ) {
-					float x0 = (float)(leftInset + dy + x[ xi ] * (Width - leftInset - rightInset - 2 * dy)),
-						y0 = (float)(topInset + dx + y[ yi ] * (Height - topInset - bottomInset - 2 * dx)),
-						xUp = (float)(dy * Math.Cos( alfa[ CurrentFrame ][ xi, yi ] )),
-						yUp = (float)(dy * Math.Sin( alfa[ CurrentFrame ][ xi, yi ] )),
-						xLeft = (float)(dy / 4 * Math.Cos( alfa[ CurrentFrame ][ xi, yi ] - Math.PI / 6 )),
-						yLeft = (float)(dy / 4 * Math.Sin( alfa[ CurrentFrame ][ xi, yi ] - Math.PI / 6 )),
-						xRight = (float)(dy / 4 * Math.Sin( Math.PI / 3 - alfa[ CurrentFrame ][ xi, yi ] )),
-						yRight = (float)(dy / 4 * Math.Cos( Math.PI / 3 - alfa[ CurrentFrame ][ xi, yi ] ));
+					float x0 = (float)(leftInset + dx + x[ xi ] * (Width - leftInset - rightInset - 2 * dx)),
+						y0 = (float)(topInset + dy + y[ yi ] * (Height - topInset - bottomInset - 2 * dy)),
+						xUp = (float)(dx * Math.Cos( alfa[ CurrentFrame ][ xi, yi ] )),
+						yUp = (float)(dx * Math.Sin( alfa[ CurrentFrame ][ xi, yi ] )),
+						xLeft = (float)(dx / 4 * Math.Cos( alfa[ CurrentFrame ][ xi, yi ] - Math.PI / 6 )),
+						yLeft = (float)(dx / 4 * Math.Sin( alfa[ CurrentFrame ][ xi, yi ] - Math.PI / 6 )),
+						xRight = (float)(dx / 4 * Math.Sin( Math.PI / 3 - alfa[ CurrentFrame ][ xi, yi ] )),
+						yRight = (float)(dx / 4 * Math.Cos( Math.PI / 3 - alfa[ CurrentFrame ][ xi, yi ] ));
 					double len = maxLen > minLen ? (lenScaled[ CurrentFrame ][ xi, yi ] - minLen) / (maxLen - minLen) : 0;
 					Pen p = gradient[ (int)(10 * len) ];
 
@@ -174,7 +174,7 @@ namespace FieldChart {
 		}
 
 		public void NextFrame() {
-			CurrentFrame = (++CurrentFrame) % alfa.Count;
+			CurrentFrame = (CurrentFrame + 1) % alfa.Count;
 			Invalidate();
 		}
 		
