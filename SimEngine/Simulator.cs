@@ -118,9 +118,7 @@ namespace SimEngine
         {
             double k = (rOut * rOut - 3.0 * rIn * rIn) / (rOut * rOut - rIn * rIn) + 4.0 * Math.Pow(rIn, 4.0) * Math.Log(rOut / rIn) / Math.Pow(rOut * rOut - rIn * rIn, 2.0);
 
-            double tubeImpedance = p.mum * k * p.fi / 4.0;
-
-            return tubeImpedance;
+            return p.mum * k * p.fi / 4.0;
         }
 
         /**********************************************************************/
@@ -132,8 +130,7 @@ namespace SimEngine
             double area = Math.PI * (rOut * rOut - rIn * rIn);
             double rm = p.rom / area;
             double rc = p.roJoint / p.lJoint;
-            double reTube = rm + rc;
-            return reTube;
+            return rm + rc;
         }
         /**********************************************************************/
         /// <summary>
@@ -379,7 +376,7 @@ namespace SimEngine
             p.nr = (int)(Math.Log(p.rr * (p.gr - 1.0) / p.hr0 + 1.0) / Math.Log(p.gr)) + 1;
             nz1 = (int)(Math.Log((p.hw1 - p.hgap / 2.0) * (p.gz - 1.0) / p.hz0 + 1.0) / Math.Log(p.gz));
             nz2 = (int)(Math.Log((p.hw) * (p.gz - 1.0) / p.hz0 + 1.0) / Math.Log(p.gz));
-            p.hz0 = ((p.hw1 - p.hgap / 2.0) * (p.gz - 1.0) / (Math.Pow(p.gz, (double)nz1) - 1.0));
+            p.hz0 = ((p.hw1 - p.hgap / 2.0) * (p.gz - 1.0) / (Math.Pow(p.gz, nz1) - 1.0));
             int nag = (int)((p.hgap + 0.001) / p.hz0) + 1;
             p.nz = nz1 + nz2 + nag;
 
@@ -400,14 +397,14 @@ namespace SimEngine
             int k;
             for (j = 1; j <= p.nr + 1; j++)
             {
-                h1[j] = p.hr0 * Math.Pow(p.gr, (double)(j - 1));
-                r[j] = p.hr0 * (Math.Pow(p.gr, (double)(j - 1)) - 1.0) / (p.gr - 1.0) + p.rw3;
+                h1[j] = p.hr0 * Math.Pow(p.gr, j - 1);
+                r[j] = p.hr0 * (Math.Pow(p.gr, j - 1) - 1.0) / (p.gr - 1.0) + p.rw3;
             }
             for (j = 1; j <= nz1; j++)
             {
-                h2[nz1 - j + 1] = (h2[nz1 + j + nag] = p.hz0 * Math.Pow(p.gz, (double)(j - 1)));
+                h2[nz1 - j + 1] = (h2[nz1 + j + nag] = p.hz0 * Math.Pow(p.gz, j - 1));
 
-                z[nz1 + j + nag] = p.hz0 * (Math.Pow(p.gz, (double)j) - 1.0) / (p.gz - 1.0) + p.hw1 + p.hgap / 2.0;
+                z[nz1 + j + nag] = p.hz0 * (Math.Pow(p.gz, j) - 1.0) / (p.gz - 1.0) + p.hw1 + p.hgap / 2.0;
                 z[nz1 - j + 1] = 2 * p.hw1 - z[nz1 + j + nag];
             }
             for (j = 1; j <= nag; j++)
@@ -417,7 +414,7 @@ namespace SimEngine
             }
             for (j = nz1; j <= nz2; j++)
             {
-                h2[nz1 + nag + j + 1] = p.hz0 * Math.Pow(p.gz, (double)j);
+                h2[nz1 + nag + j + 1] = p.hz0 * Math.Pow(p.gz, j);
                 z[nz1 + nag + j + 1] = z[nz1 + nag + j] + h2[nz1 + nag + j + 1];
             }
             for (j = 1; j <= p.nr; j++)
@@ -759,8 +756,7 @@ namespace SimEngine
                 }
             }
             attenuation = 20.0 * Math.Log10(Math.Abs(outp.currentDistribution[1].Y / outp.currentDistribution[kn].Y));
-            double curReturn = outp.currentDistribution[kn].Y;
-            return curReturn;
+            return outp.currentDistribution[kn].Y;
         }
 
         /**********************************************************************/
