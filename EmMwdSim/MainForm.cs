@@ -52,7 +52,7 @@ namespace EmMwdSim
 		private ToolStripMenuItem logoutToolStripMenuItem;
 		private ToolStripMenuItem administrationToolStripMenuItem;
 		private Timer authTimer;
-		private ToolStripMenuItem testToolStripMenuItem;
+		private ToolStripMenuItem helpfulInformationToolStripMenuItem;
 		private TableLayoutPanel tableLayoutPanel1;
 		private TableLayoutPanel tableLayoutPanel4;
 		private TextBox tbBotElectrodeLen;
@@ -149,7 +149,7 @@ namespace EmMwdSim
 			this.propertiesToolStripMenuItem = new ToolStripMenuItem();
 			this.helpToolStripMenuItem = new ToolStripMenuItem();
 			this.aboutToolStripMenuItem = new ToolStripMenuItem();
-			this.testToolStripMenuItem = new ToolStripMenuItem();
+			this.helpfulInformationToolStripMenuItem = new ToolStripMenuItem();
 			this.statusStrip = new StatusStrip();
 			this.toolStripStatusLabel = new ToolStripStatusLabel();
 			this.toolStripProgressBar = new ToolStripProgressBar();
@@ -512,7 +512,7 @@ namespace EmMwdSim
 			// 
 			this.helpToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
 				this.aboutToolStripMenuItem,
-				this.testToolStripMenuItem});
+				this.helpfulInformationToolStripMenuItem});
 			this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
 			this.helpToolStripMenuItem.Size = new Size(44, 20);
 			this.helpToolStripMenuItem.Text = "&Help";
@@ -525,12 +525,12 @@ namespace EmMwdSim
 			this.aboutToolStripMenuItem.Text = "&About";
 			this.aboutToolStripMenuItem.Click += new EventHandler(this.aboutToolStripMenuItem_Click);
 			// 
-			// testToolStripMenuItem
+			// helpfulInformationToolStripMenuItem
 			// 
-			this.testToolStripMenuItem.Name = "testToolStripMenuItem";
-			this.testToolStripMenuItem.Size = new Size(179, 22);
-			this.testToolStripMenuItem.Text = "&Helpful Information";
-			this.testToolStripMenuItem.Click += new EventHandler(this.testToolStripMenuItem_Click);
+			this.helpfulInformationToolStripMenuItem.Name = "helpfulInformationToolStripMenuItem";
+			this.helpfulInformationToolStripMenuItem.Size = new Size(179, 22);
+			this.helpfulInformationToolStripMenuItem.Text = "&Helpful Information";
+			this.helpfulInformationToolStripMenuItem.Click += new EventHandler(this.helpfulInformationToolStripMenuItem_Click);
 			// 
 			// statusStrip
 			// 
@@ -971,7 +971,7 @@ namespace EmMwdSim
 			this.toolStripButtonRename.Name = "toolStripButtonRename";
 			this.toolStripButtonRename.Size = new Size(70, 22);
 			this.toolStripButtonRename.Text = "Rename";
-			this.toolStripButtonRename.Click += new EventHandler(this.toolStripButtonRename_Click_1);
+			this.toolStripButtonRename.Click += new EventHandler(this.toolStripButtonRename_Click);
 			// 
 			// toolStripButtonDelete
 			// 
@@ -1311,7 +1311,7 @@ namespace EmMwdSim
 		}
 
 		// User Help
-		private void testToolStripMenuItem_Click(object sender, EventArgs e)
+		private void helpfulInformationToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ShowHelp();
 		}
@@ -2080,7 +2080,7 @@ namespace EmMwdSim
 				}
 			}
 		}
-		private void toolStripButtonRename_Click_1(object sender, EventArgs e)
+		private void toolStripButtonRename_Click(object sender, EventArgs e)
 		{
 			if (filename != null && listBoxModels.SelectedItem != null)
 			{

@@ -192,7 +192,7 @@ namespace Tests
         [Fact]
         public void HelpAndAboutShowTheirContent()
         {
-            Ui.Click(form, "testToolStripMenuItem_Click");
+            Ui.Click(form, "helpfulInformationToolStripMenuItem_Click");
             Form help = Application.OpenForms.OfType<SimUtil.Viewers.HtmlViewerForm>().Single();
             Assert.StartsWith("Helpful Information", help.Controls[0].Text);
             help.Close();
@@ -221,7 +221,7 @@ namespace Tests
             Assert.Equal("first", textBox("tbModelDesc").Text);
             Assert.Contains("desc = second", File.ReadAllText(Path.Combine(dataDir, b)));
 
-            Ui.Modal(() => Ui.Click(form, "toolStripButtonRename_Click_1"), d =>
+            Ui.Modal(() => Ui.Click(form, "toolStripButtonRename_Click"), d =>
             {
                 Ui.Get<TextBox>(d, "txtName").Text = prefix + "c";
                 return DialogResult.OK;
