@@ -21,7 +21,7 @@ namespace EmMwdSim
 	{
 		// Unit conversion factors
 		private const double FT_TO_M = 0.3048;
-		private const double IN_TO_M = 0.025400000000000002;
+		private const double IN_TO_M = FT_TO_M / 12;
 		private const double M_TO_FT = 3.280839895013123;
 		private const double M_TO_IN = 39.37007874015748;
 
@@ -1363,9 +1363,9 @@ namespace EmMwdSim
                 dgvFormations.Columns.Add("RO", "Resistivity");
                 for (int i = 0; i < lasForm.Import.Depth.Count; i++)
                 {
-                    double dd = (double)lasForm.Import.Resistivity[i];
+                    double dd = lasForm.Import.Resistivity[i];
                     dd = Math.Round(dd * 100) / 100;
-                    dgvFormations.Rows.Add((double)lasForm.Import.Depth[i], dd);
+                    dgvFormations.Rows.Add(lasForm.Import.Depth[i], dd);
                 }
             }
 		}
@@ -1699,16 +1699,14 @@ namespace EmMwdSim
         private string getDataFilePath(string filename)
 		{
 			string datadir = getDataFilePath();
-			string fullpath = Path.Combine(datadir, filename);
-			return fullpath;
+			return Path.Combine(datadir, filename);
 		}
 
         // Compute the full file path of the current output file
 		private string getOutputFilePath(string filename)
 		{
 			string datadir = getDataFilePath();
-			string outpath = Path.Combine(datadir, Path.ChangeExtension(filename, ".out"));
-			return outpath;
+			return Path.Combine(datadir, Path.ChangeExtension(filename, ".out"));
 		}
 
         // Populate the files list box with all data files from the data directory
